@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using B3.AppKit;
+using B3.CoreKit;
+
+namespace TELTATRO.DitaXmlEditorApi
+{
+	public class Resources
+	{
+	}
+	
+    /// <summary>
+    /// A private <see cref="StringManager"/> for this library.
+    /// </summary>
+    abstract class LocalizedStrings : B3.CoreKit.StringManager
+    {
+        /// <summary>
+        /// Returns the localized string with the specified 
+        /// identifier and default value.
+        /// </summary>
+        /// <param name="id">Unique string identifier.</param>
+        /// <param name="s">Default value of localized string.</param>
+        /// <returns>Localized string.</returns>
+        public static new string Get(int id, string s)
+        {
+            return StringManager.Get(typeof(LocalizedStrings), id, s);
+        }
+
+        /// <summary>
+        /// Returns the localized string with the specified 
+        /// identifier and default value.
+        /// </summary>
+        /// <param name="langs">List of language codes.</param>
+        /// <param name="id">Unique string identifier.</param>
+        /// <param name="s">Default value of localized string.</param>
+        /// <returns>Localized string.</returns>
+        public static new string Get(B3.CoreKit.StringList langs, int id, string s)
+        {
+            return StringManager.Get(langs, typeof(LocalizedStrings), id, s);
+        }
+    
+        /// <summary>
+        /// Returns a localized string table (XML) based on the 
+        /// calling assembly namespace.
+        /// </summary>
+        /// <param name="id">Unique string identifier.</param>
+        /// <param name="s">Default value of localized string.</param>
+        /// <returns>XML table of local string resources.</returns>
+        public static new string GetSL(int id, string s)
+        {
+            return StringManager.GetSL(typeof(LocalizedStrings), id, s);
+        }
+    }
+}
