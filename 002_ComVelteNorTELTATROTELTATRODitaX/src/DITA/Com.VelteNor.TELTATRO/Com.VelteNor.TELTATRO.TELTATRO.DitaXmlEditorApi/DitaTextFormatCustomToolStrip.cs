@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using B3.AppKit;
-using B3.ControlsKit;
-using B3.XmlTextApi;
+using TELTATRO.AppKit;
+using TELTATRO.ControlsKit;
+using TELTATRO.XmlTextApi;
 
 
 namespace TELTATRO.DitaXmlEditorApi

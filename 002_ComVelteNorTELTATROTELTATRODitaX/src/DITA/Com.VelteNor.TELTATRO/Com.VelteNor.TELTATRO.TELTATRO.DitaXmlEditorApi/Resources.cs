@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using B3.AppKit;
-using B3.CoreKit;
+using TELTATRO.AppKit;
+using TELTATRO.CoreKit;
 
 namespace TELTATRO.DitaXmlEditorApi
 {
@@ -11,7 +11,7 @@ namespace TELTATRO.DitaXmlEditorApi
     /// <summary>
     /// A private <see cref="StringManager"/> for this library.
     /// </summary>
-    abstract class LocalizedStrings : B3.CoreKit.StringManager
+    abstract class LocalizedStrings : TELTATRO.CoreKit.StringManager
     {
         /// <summary>
         /// Returns the localized string with the specified 
@@ -33,7 +33,7 @@ namespace TELTATRO.DitaXmlEditorApi
         /// <param name="id">Unique string identifier.</param>
         /// <param name="s">Default value of localized string.</param>
         /// <returns>Localized string.</returns>
-        public static new string Get(B3.CoreKit.StringList langs, int id, string s)
+        public static new string Get(TELTATRO.CoreKit.StringList langs, int id, string s)
         {
             return StringManager.Get(langs, typeof(LocalizedStrings), id, s);
         }

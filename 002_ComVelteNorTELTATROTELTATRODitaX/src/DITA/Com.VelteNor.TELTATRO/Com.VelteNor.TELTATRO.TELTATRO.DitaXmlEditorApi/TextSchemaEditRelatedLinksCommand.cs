@@ -1,8 +1,8 @@
 namespace TELTATRO.DitaXmlEditorApi
 {
     using System.Windows.Forms;
-    using B3.AppKit;
-    using B3.XmlTextApi;
+    using TELTATRO.AppKit;
+    using TELTATRO.XmlTextApi;
 
     /// <summary>
     /// Visually edit the selected DITA Related Links element.
