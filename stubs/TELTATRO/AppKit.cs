@@ -256,10 +256,7 @@ namespace TELTATRO.AppKit
 	{
 		public ResponderController( Editor e )
 		{
-			Editor = e;
 		}
-
-		public Editor Editor { get; private set; }
 	}
 
 	public interface IEditorLoader

@@ -107,7 +107,7 @@ namespace TELTATRO.XmlTextKit
 
 		public Operation StartOperation( string title )
 		{
-			return new Operation( title, TextLayout );
+			return new Operation( TextLayout );
 		}
 
 		public void LayOut()
@@ -135,13 +135,10 @@ namespace TELTATRO.XmlTextKit
 		XmlTextLayout mLayout;
 		List<InsertNodeTextChange> mChanges = new List<InsertNodeTextChange>();
 
-		public Operation( string title, XmlTextLayout layout )
+		public Operation( XmlTextLayout layout )
 		{
-			Title = title;
 			mLayout = layout;
 		}
-
-		public string Title { get; private set; }
 
 		public void AddChange( InsertNodeTextChange chg )
 		{
