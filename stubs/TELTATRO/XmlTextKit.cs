@@ -121,7 +121,6 @@ namespace TELTATRO.XmlTextKit
 		void Add( TreeNodeCollection nodes, XmlNode e )
 		{
 			TreeNode t = nodes.Add( e.Name );
-			t.Tag = TextLayout.BoxOf( e );
 			foreach( XmlNode c in e.ChildNodes )
 				if( c is XmlElement )
 					Add( t.Nodes, c );
