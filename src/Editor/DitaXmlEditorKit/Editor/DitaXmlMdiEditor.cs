@@ -58,9 +58,9 @@ namespace TELTATRO.DitaXmlEditorKit
 			TestFolderPattern = "*.test";
 			TestFilePattern = "*.dita;*.ditacon;*.ditaref;*.ditatas;*.ditamap";
 
-			IUrl dacUrl = new Url( "resources:XEditDita.mchelpf/Manual.mchelp" );
-			if( dacUrl.DoesFileExist() )
-				TryLoadHelpSystem( dacUrl );
+			IUrl manualUrl = new Url( "resources:XEditDita.mchelpf/Manual.mchelp" );
+			if( manualUrl.DoesFileExist() )
+				TryLoadHelpSystem( manualUrl );
 		}
 #endregion
 
@@ -83,7 +83,7 @@ namespace TELTATRO.DitaXmlEditorKit
 			BuildInsertMenu( menu );
 			BuildFormatMenu( menu );
 
-			BuildSchematMenu( menu );
+			BuildSchemaMenu( menu );
 
 			BuildToolsMenu( menu );
 
@@ -93,7 +93,7 @@ namespace TELTATRO.DitaXmlEditorKit
 			BuildHelpMenu( menu );
 		}
 
-		protected virtual void BuildSchematMenu( MenuStrip menu )
+		protected virtual void BuildSchemaMenu( MenuStrip menu )
 		{
 			// schema menu
 			MenuSchemaCommand textSchemaCmd 
@@ -300,9 +300,9 @@ namespace TELTATRO.DitaXmlEditorKit
 		{
 			base.BuildStandardToolStripItems( strip );
 
-			ViewToggleDrawDebugInfoCommand testLayoutCmd 
+			ViewToggleDrawDebugInfoCommand drawDebugInfoCmd 
 				= new ViewToggleDrawDebugInfoCommand();
-			testLayoutCmd.AddTo( this, strip );
+			drawDebugInfoCmd.AddTo( this, strip );
 		}
 #endregion
 	}
