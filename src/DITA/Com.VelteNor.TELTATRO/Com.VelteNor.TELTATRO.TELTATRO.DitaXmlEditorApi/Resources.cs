@@ -20,7 +20,7 @@ namespace TELTATRO.DitaXmlEditorApi
         /// <param name="id">Unique string identifier.</param>
         /// <param name="s">Default value of localized string.</param>
         /// <returns>Localized string.</returns>
-        public static new string Get(int id, string s)
+        public static string Get(int id, string s)
         {
             return StringManager.Get(typeof(LocalizedStrings), id, s);
         }
@@ -33,7 +33,7 @@ namespace TELTATRO.DitaXmlEditorApi
         /// <param name="id">Unique string identifier.</param>
         /// <param name="s">Default value of localized string.</param>
         /// <returns>Localized string.</returns>
-        public static new string Get(TELTATRO.CoreKit.StringList langs, int id, string s)
+        public static string Get(TELTATRO.CoreKit.StringList langs, int id, string s)
         {
             return StringManager.Get(langs, typeof(LocalizedStrings), id, s);
         }
@@ -45,7 +45,7 @@ namespace TELTATRO.DitaXmlEditorApi
         /// <param name="id">Unique string identifier.</param>
         /// <param name="s">Default value of localized string.</param>
         /// <returns>XML table of local string resources.</returns>
-        public static new string GetSL(int id, string s)
+        public static string GetSL(int id, string s)
         {
             return StringManager.GetSL(typeof(LocalizedStrings), id, s);
         }
